@@ -100,8 +100,9 @@ namespace Kickass.Tests
         public void OpponentIsNamedFromTheListAndDescribedInBands()
         {
             string[] lines = Play("F\nMe\nS\n\n" + Fight, out int exitCode);
-            Assert.Contains(OpponentOf(lines), new OpponentName().name);
-            Assert.Matches("^Your opponent, " + OpponentOf(lines) + " looks (Weak|normal|Strong), (Skinny|normal|Heavy), (Slow|normal|Fast)$",
+            string name = OpponentOf(lines);
+            Assert.Contains(name, new OpponentName().name);
+            Assert.Matches("^Your opponent, " + name + " looks (Weak|normal|Strong), (Skinny|normal|Heavy), (Slow|normal|Fast)$",
                 lines.Single(l => l.StartsWith("Your opponent, ")));
         }
 
