@@ -11,7 +11,7 @@ namespace Kickass.Tests
 {
     /// <summary>
     /// Plays the built game as a player does: typed lines on standard input, printed lines and
-    /// exit code read back. Fights last a few dozen rounds at most, so Fight types enough moves
+    /// exit code read back. Fights last about a hundred rounds at most, so Fight types enough moves
     /// for any of them to end, and a line left over answers "press anykey".
     /// </summary>
     public class GameTests
@@ -147,10 +147,11 @@ namespace Kickass.Tests
         public void GameEndsWhenAHealthFallsToZeroWithTheResult()
         {
             // Plays until both fighters have won once, so each side's punches are seen to count.
+            string fightLooking = "F\nMe\nS\n\n" + string.Concat(Enumerable.Repeat("P\nY\nFL\n", 2000));
             List<string> results = new List<string>();
             for (int game = 0; game < 50 && !(results.Contains("You win") && results.Contains("you lost")); game++)
             {
-                string[] lines = Play("F\nMe\nS\n\n" + string.Concat(Enumerable.Repeat("P\nY\nFL\n", 2000)), out int exitCode);
+                string[] lines = Play(fightLooking, out int exitCode);
                 string name = OpponentOf(lines);
                 string result = lines[lines.Length - 2];
                 Assert.Contains(result, new[] { "You win", "you lost", "drawn" });
