@@ -47,40 +47,34 @@ namespace Kickass
         public double Straight()
         {
             // Example: strength 40 gives a hit in the range 0 to 80.
-            double hit = strength * 2 * rnd.NextDouble();
-            return hit;
+            return strength * 2 * rnd.NextDouble();
         }
 
         public double Jab()
         {
-            double hit = (strength + (speed * 0.5)) * 2 * rnd.NextDouble();
-            return hit;
+            return (strength + (speed * 0.5)) * 2 * rnd.NextDouble();
         }
 
         public double swing()
         {
-            double hit = ((strength * 0.5) + speed) * 2 * rnd.NextDouble();
-            return hit;
+            return ((strength * 0.5) + speed) * 2 * rnd.NextDouble();
         }
 
         public double dodge()
         {
             // Returns a dodge value rather than damage: at least 20, plus up to twice speed. It
             // replaces the fighter's speed as the defence value.
-            double hit = speed * 2 * rnd.NextDouble() + 20;
-            return hit;
+            return speed * 2 * rnd.NextDouble() + 20;
         }
 
         public double upper()
         {
-            double hit = (strength + weight * 0.5) * 2 * rnd.NextDouble();
-            return hit;
+            return (strength + weight * 0.5) * 2 * rnd.NextDouble();
         }
 
         public double smash()
         {
-            double hit = ((strength * 0.5) + weight) * 2 * rnd.NextDouble();
-            return hit;
+            return ((strength * 0.5) + weight) * 2 * rnd.NextDouble();
         }
     }
 }

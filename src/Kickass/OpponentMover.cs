@@ -15,8 +15,7 @@ namespace Kickass
         {
             // The upper bound is exclusive, so every index from 0 to Length-1 can be chosen.
             int index = rnd.Next(0, move.Length);
-            string mover = move[index];
-            return mover;
+            return move[index];
         }
     }
 }

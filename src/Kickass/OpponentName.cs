@@ -10,8 +10,7 @@ namespace Kickass
         {
             // Next's upper bound is exclusive, so the last name can still be picked.
             int index = rnd.Next(0, name.Length);
-            string name2 = name[index];
-            return name2;
+            return name[index];
         }
     }
 }
